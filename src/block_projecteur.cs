@@ -14,6 +14,8 @@ public class block_projecteur : MonoBehaviour
     public int rangement;
 
     private float cooldown;
+    private bool launchPressed = false;
+    private bool parkPressed = false;
 
 
     private void Awake()
@@ -35,6 +37,12 @@ public class block_projecteur : MonoBehaviour
         cooldown = 0f;
     }
 
+    void Update()
+    {
+        launchPressed |= Input.GetKeyDown(KeyCode.Z) || Input.GetKeyDown(KeyCode.UpArrow);
+        parkPressed |= Input.GetKeyDown(KeyCode.S) || Input.GetKeyDown(KeyCode.DownArrow);
+    }
+
     void FixedUpdate()
     {
         if (launch)
@@ -54,7 +62,7 @@ public class block_projecteur : MonoBehaviour
 
         if(trueAwake && !launch)
         {
-            if (Input.GetKeyDown(KeyCode.Z) || Input.GetKeyDown(KeyCode.UpArrow))
+            if (launchPressed)
             {
                 
 
@@ -70,7 +78,7 @@ public class block_projecteur : MonoBehaviour
                  transform.position = joueur.position + new Vector3(0.0f, 6f);
             }
 
-            if (Input.GetKeyDown(KeyCode.S) || Input.GetKeyDown(KeyCode.DownArrow))
+            if (parkPressed)
             {
                 trueAwake = false;
                 // rangement offsets each parked block's x so parked blocks do not overlap; the
@@ -82,6 +90,7 @@ public class block_projecteur : MonoBehaviour
         }
 
         cooldown -= Time.fixedDeltaTime;
+        launchPressed = parkPressed = false;
 
 
 

@@ -109,8 +109,8 @@ namespace UnityEngine
             Input.before.Clear();
         }
 
-        // One frame with these keys down: Start, FixedUpdate, the bodies' move, then Update, newest first.
-        public static void Frame(IEnumerable<KeyCode> keys)
+        // One frame with these keys down: Start, each physics step (FixedUpdate, the bodies' move), then Update, newest first.
+        public static void Frame(IEnumerable<KeyCode> keys, int steps = 1)
         {
             Input.before = Input.down;
             Input.down = new HashSet<KeyCode>(keys);
@@ -120,10 +120,13 @@ namespace UnityEngine
                 b.started = true;
                 Send(b, "Start");
             }
-            behaviours.ForEach(b => Send(b, "FixedUpdate"));
-            foreach (var rb in components.OfType<Rigidbody2D>())
+            for (int step = 0; step < steps; step++)
             {
-                rb.transform.position += new Vector3(rb.velocity.x * Time.fixedDeltaTime, rb.velocity.y * Time.fixedDeltaTime);
+                behaviours.ForEach(b => Send(b, "FixedUpdate"));
+                foreach (var rb in components.OfType<Rigidbody2D>())
+                {
+                    rb.transform.position += new Vector3(rb.velocity.x * Time.fixedDeltaTime, rb.velocity.y * Time.fixedDeltaTime);
+                }
             }
             behaviours.ForEach(b => Send(b, "Update"));
         }

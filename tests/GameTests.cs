@@ -57,7 +57,7 @@ public class GameTests
     public void LaunchedBlockRisesUntilBumpedAndTheNextWaits()
     {
         Program.Build(null);
-        Play("", "", "Z", "");
+        Play("", "", "Z", "", "");
         At(Program.blocks[0], 0f, 6.36f);
         for (int i = 0; i < 27; i++)
         {
@@ -67,15 +67,20 @@ public class GameTests
         Play("D", "bump 0", "");
         At(Program.blocks[1], 2f, 6f);
         At(Program.blocks[0], 0f, 16.44f);
+        Program.Build(null);
+        Play("", "");
+        Engine.Frame(new[] { KeyCode.Z }, 0);
+        Engine.Frame(new KeyCode[0], 2);
+        At(Program.blocks[0], 0f, 6.36f);
     }
 
     [Fact]
     public void ParkedBlockLeavesAndTheNextComesOverTheShip()
     {
         Program.Build(null);
-        Play("", "", "S");
+        Play("", "", "S", "");
         At(Program.blocks[0], -40f, -50f);
-        Play("", "", "S");
+        Play("", "S", "");
         At(Program.blocks[1], -42f, -50f);
         Play("", "");
         At(Program.blocks[2], 0f, 6f);
